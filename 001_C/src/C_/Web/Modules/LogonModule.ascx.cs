@@ -65,7 +65,7 @@ namespace JdglWeb.Modules
 			if(Authenticate(this.LogonNameTextBox.Text.Trim(),this.LogonPasswordTextBox.Text.Trim()))
 			{
 				FormsAuthentication.SetAuthCookie(this.LogonNameTextBox.Text.Trim(),false);				
-				Response.Redirect(this.PathPrefix + "/default.aspx"); 
+				Response.Redirect(this.PathPrefix + "/Default.aspx"); 
 			}
 			else
 				this.MismatchLabel.Visible = true;

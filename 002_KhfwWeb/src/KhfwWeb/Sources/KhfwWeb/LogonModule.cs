@@ -70,7 +70,7 @@ namespace KhfwWeb.Modules
 			if (logonSuccessful)//如果登录成功，则以下操作
 			{ //系统建立认证票据，并且将认证信息保存在Cookie中，Cookie信息在用户关闭浏览器后失效
 				FormsAuthentication.SetAuthCookie(LogonNameTextBox.Text.Trim(), false);			
-				Response.Redirect(PathPrefix + "/default.aspx"); //返回首页
+				Response.Redirect(PathPrefix + "/Default.aspx"); //返回首页
 			}
 			else
 				MismatchLabel.Visible = true; //提示登录界面不匹配
