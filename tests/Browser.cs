@@ -39,7 +39,7 @@ public class Browser
 	/// <summary>填写名字以 name 结尾的输入框、单选列表或下拉框（按选项的值）</summary>
 	public Browser Set(string name, string value)
 	{
-		fields[names.Single(n => n == name || n.EndsWith("$" + name))] = value;
+		fields[Field(name)] = value;
 		return this;
 	}
 
@@ -84,7 +84,12 @@ public class Browser
 	/// <summary>字段当前的值</summary>
 	public string Value(string name)
 	{
-		return fields[names.Single(n => n == name || n.EndsWith("$" + name))];
+		return fields[Field(name)];
+	}
+
+	string Field(string name)
+	{
+		return names.Distinct().Single(n => n == name || n.EndsWith("$" + name));
 	}
 
 	Browser Post(Dictionary<string, string> form)
