@@ -40,6 +40,7 @@ public class RoomsTests
 	[Fact]
 	public void RoomCategoriesListSearchDelete()
 	{
+		Db.Scalar("jdgl", "delete from RoomCategory");	// 列表每页 10 行：只留本测试的类型
 		int id = Category("列表间", 150);
 		Category("别的间", 160);
 		Browser b = Admin().Get("RCategoryMan.aspx");
@@ -89,6 +90,7 @@ public class RoomsTests
 	[Fact]
 	public void RoomsListSearchDelete()
 	{
+		Db.Scalar("jdgl", "delete from RoomsInfo");	// 列表每页 10 行：只留本测试的房间
 		Room(502, Category("列房间", 210));
 		Room(503, Category("另房间", 220));
 		Browser b = Admin().Get("RoomsMan.aspx");

@@ -109,7 +109,7 @@ namespace JdglWeb.Modules {
 
 			strSql+=" and h.BeginTime between @datefrom and @dateto";
 			if(RCategoryNameList.SelectedIndex!=0)
-				strSql+=" and c.RCategoryId="+RCategoryNameList.SelectedIndex;
+				strSql+=" and c.RCategoryId="+RCategoryNameList.SelectedValue;
 			//建立Command对象
 			OleDbCommand objCommand=new OleDbCommand(strSql,objConn);
 			//建立DataAdapet

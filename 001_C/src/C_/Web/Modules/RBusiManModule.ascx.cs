@@ -198,7 +198,7 @@ namespace JdglWeb.Modules{
 			if(RCategoryIdFlag!=0)
 			{
 				myAdapter.SelectCommand.Parameters.Add("@RCategoryId",SqlDbType.Int);
-				myAdapter.SelectCommand.Parameters["@RCategoryId"].Value=this.RCategoryNameList.SelectedIndex;
+				myAdapter.SelectCommand.Parameters["@RCategoryId"].Value=this.RCategoryNameList.SelectedValue;
 			}
 			if(StatusFlag!=0)
 			{
