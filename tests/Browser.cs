@@ -121,7 +121,7 @@ public class Browser
 				if (chosen.Success) fields[name] = WebUtility.HtmlDecode(chosen.Groups[1].Value);
 			}
 			else if (tag.Groups[1].Value == "textarea")
-				fields[name] = WebUtility.HtmlDecode(Regex.Match(Html.Substring(tag.Index), "^<textarea[^>]*>(.*?)</textarea>", RegexOptions.Singleline).Groups[1].Value);
+				fields[name] = WebUtility.HtmlDecode(Regex.Match(Html.Substring(tag.Index), "^<textarea[^>]*>\\r?\\n?(.*?)</textarea>", RegexOptions.Singleline).Groups[1].Value);
 			else if ((type != "radio" && type != "checkbox") || tag.Value.Contains("checked=\"checked\""))
 				fields[name] = Attr(tag.Value, "value") ?? "";
 		}
