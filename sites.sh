@@ -72,6 +72,7 @@ http {
 	scgi_temp_path $var/nginx/scgi;
 	server {
 		listen 127.0.0.1:80;
+		charset utf-8;	# Mono 的响应不带 charset，页面是 UTF-8
 		location /Jdgl/ { alias $jdgl/; fastcgi_pass 127.0.0.1:9000; include /etc/nginx/fastcgi_params; fastcgi_param PATH_INFO ""; fastcgi_param SCRIPT_FILENAME \$request_filename; }
 		location /Khfw/ { alias $khfw/; fastcgi_pass 127.0.0.1:9000; include /etc/nginx/fastcgi_params; fastcgi_param PATH_INFO ""; fastcgi_param SCRIPT_FILENAME \$request_filename; }
 	}

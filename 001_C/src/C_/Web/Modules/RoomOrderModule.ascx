@@ -18,7 +18,7 @@
 		<td>身份证号：</td>
 		<td><asp:TextBox id="IdentityTextBox" runat="server" />
 			<asp:RequiredFieldValidator id="RequiredFieldValidator2" runat="server" ControlToValidate="IdentityTextBox" ErrorMessage="请输入身份证号">*</asp:RequiredFieldValidator>
-			<asp:RegularExpressionValidator id="RegularExpressionValidator1" runat="server" ControlToValidate="IdentityTextBox" ValidationExpression="\d{15}|\d{17}[\dXx]" ErrorMessage="身份证号应为15位或18位">*</asp:RegularExpressionValidator></td>
+			<asp:RegularExpressionValidator id="RegularExpressionValidator1" runat="server" ControlToValidate="IdentityTextBox" ValidationExpression="\d{17}[\dXx]|\d{15}" ErrorMessage="身份证号应为15位或18位">*</asp:RegularExpressionValidator></td>
 	</tr>
 	<tr>
 		<td>电话：</td>
