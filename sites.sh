@@ -20,6 +20,8 @@ esac
 if ! command -v fastcgi-mono-server4 >/dev/null || ! command -v nginx >/dev/null || ! command -v mariadbd >/dev/null || ! command -v curl >/dev/null; then
 	apt-get update -q
 	DEBIAN_FRONTEND=noninteractive apt-get install -y -q mono-fastcgi-server4 nginx-light mariadb-server curl
+	# 软件包自己启动的服务会占用 80 和 3306 端口
+	for s in nginx mariadb; do service "$s" stop >/dev/null 2>&1 || true; done
 fi
 
 # 停掉上次启动的服务

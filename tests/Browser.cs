@@ -16,6 +16,7 @@ public class Browser
 	readonly List<string> names = new List<string>();
 	readonly Dictionary<string, string> buttons = new Dictionary<string, string>();
 	Dictionary<string, string> fields = new Dictionary<string, string>();
+	System.Uri Url;
 	public string Html;
 
 	public Browser(string site)
@@ -63,7 +64,7 @@ public class Browser
 		return Post(new Dictionary<string, string>(fields) { ["__EVENTTARGET"] = target, ["__EVENTARGUMENT"] = "" });
 	}
 
-	/// <summary>页面上第一个含有 text 的 __doPostBack 目标（text 在它之前，同一行）</summary>
+	/// <summary>表格中含有 row 的那一行里，文字为 link 的 __doPostBack 目标</summary>
 	public string PostBackTarget(string row, string link)
 	{
 		return Regex.Match(Html, row + "(?:(?!</tr>).)*?__doPostBack\\(&#39;([^&]*)&#39;[^>]*>" + link, RegexOptions.Singleline).Groups[1].Value;
@@ -96,8 +97,6 @@ public class Browser
 	{
 		return Load(http.PostAsync(Url, new FormUrlEncodedContent(form)).Result);
 	}
-
-	System.Uri Url;
 
 	Browser Load(HttpResponseMessage response)
 	{
