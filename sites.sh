@@ -85,11 +85,8 @@ echo $! >"$var/nginx.pid"
 
 # 等两个网站第一次编译页面并应答
 for site in Jdgl Khfw; do
-	for i in $(seq 150); do
-		curl -sf -o /dev/null "http://127.0.0.1/$site/Default.aspx" && break
-		sleep 1
-	done
-	curl -sf -o /dev/null "http://127.0.0.1/$site/Default.aspx" || { echo "$site does not answer; see $var/fastcgi.log" >&2; exit 1; }
+	curl -sf -o /dev/null --retry 150 --retry-delay 1 --retry-all-errors "http://127.0.0.1/$site/Default.aspx" \
+		|| { echo "$site does not answer; see $var/fastcgi.log" >&2; exit 1; }
 done
 
 if [ "$1" = start ]; then
