@@ -1,7 +1,7 @@
 using System;
 using Xunit;
 
-/// <summary>KhfwWeb 用户和客户记录：添加用户，添加、列表、查找、修改、详细</summary>
+/// <summary>KhfwWeb 用户和客户记录：添加用户，用户列表、查找、删除，添加、列表、查找、修改、详细</summary>
 public class RecordsTests
 {
 	internal static Browser Admin()
@@ -31,6 +31,25 @@ public class RecordsTests
 			.Set("PasswordTextBox", "pw").Set("ConfirmPasswordTextBox", "pw").Set("AddrTextBox", "北京").Set("PhoneTextBox", "123").Click("SubmitButton");
 		Assert.True(b.Shows("IdUniqueCustomValidator"));
 		Assert.Equal(0L, Db.Count("khfw", "UsersInfo where Name='工程师乙'"));
+	}
+
+	[Fact]
+	public void UsersListSearchDelete()
+	{
+		Browser b = Admin().Get("UserAccount.aspx").Set("UserIdTextbox", "5002").Set("NameTextBox", "工程师丙")
+			.Set("PasswordTextBox", "pw").Set("ConfirmPasswordTextBox", "pw").Set("AddrTextBox", "上海").Set("PhoneTextBox", "456")
+			.Set("TypeList", "2").Click("SubmitButton").Click("ReturnButton");
+		Assert.Contains("<title>用户管理", b.Html);
+		Assert.Contains("<td>5002</td><td>工程师丙</td><td>456</td><td>2</td>", b.Html);
+
+		b.Set("UserIdTextBox", "5002").Click("search");
+		Assert.Contains("<td>工程师丙</td>", b.Html);
+		Assert.DoesNotContain("<td>admin</td>", b.Html);
+
+		b.PostBack(b.PostBackTarget("<td>5002</td>", "删除"));
+		Assert.Equal(0L, Db.Count("khfw", "UsersInfo where UserId=5002"));
+		Assert.DoesNotContain("工程师丙", b.Html);
+		Assert.Contains("<td>admin</td>", b.Html);
 	}
 
 	[Fact]

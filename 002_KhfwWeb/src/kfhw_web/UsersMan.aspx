@@ -1,0 +1,15 @@
+<%@ Page Language="c#" Inherits="KhfwWeb.PageBase" %>
+<html>
+<head><title>用户管理 - 客户服务系统</title></head>
+<body>
+	<form runat="server">
+		<Khfw:Banner id="Banner" runat="server" />
+		<table width="100%">
+			<tr>
+				<td valign="top" width="180"><Khfw:List id="List" runat="server" /></td>
+				<td valign="top"><Khfw:UsersMan id="UsersMan" runat="server" /></td>
+			</tr>
+		</table>
+	</form>
+</body>
+</html>
