@@ -54,7 +54,7 @@ mariadb --socket="$sock" -uroot <002_KhfwWeb/khfw.sql
 dotnet build -nologo -v q 001_C/JdglWeb.csproj
 dotnet build -nologo -v q 002_KhfwWeb/KhfwWeb.csproj
 
-# ASP.NET 宿主：fastcgi-mono-server4，前面是 80 端口上的 nginx（PageBase.UrlBase 拼出的链接不带端口）
+# ASP.NET 宿主：fastcgi-mono-server4，前面是 80 端口上的 nginx
 setsid fastcgi-mono-server4 /applications=/Jdgl:$jdgl/,/Khfw:$khfw/ /socket=tcp:127.0.0.1:9000 \
 	</dev/null >"$var/fastcgi.log" 2>&1 &
 echo $! >"$var/fastcgi.pid"

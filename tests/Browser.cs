@@ -6,7 +6,7 @@ using System.Text.RegularExpressions;
 using MySqlConnector;
 using Xunit;
 
-// PageBase.UserType 是静态的，所有会话共用：测试逐个运行
+// 测试共用两个网站的数据库，有的先清空表：逐个运行
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
 
 /// <summary>像浏览器那样使用网站：GET 页面，带着隐藏字段和输入回发，跟随重定向并保留 cookie</summary>
@@ -151,5 +151,15 @@ public static class Db
 	public static long Count(string db, string sql, params object[] args)
 	{
 		return System.Convert.ToInt64(Scalar(db, "select count(*) from " + sql, args));
+	}
+
+	/// <summary>先做一次 step 备好连接池，再做两次：网站连着 db 的连接数不变，即用过的连接都已关闭</summary>
+	public static void ClosesConnections(string db, System.Action step)
+	{
+		step();
+		long connections = Count(db, "information_schema.PROCESSLIST where DB=@0", db);
+		step();
+		step();
+		Assert.Equal(connections, Count(db, "information_schema.PROCESSLIST where DB=@0", db));
 	}
 }

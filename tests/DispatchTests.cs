@@ -22,6 +22,7 @@ public class DispatchTests
 			"href=\"Dispatch.aspx\\?Type=1&amp;RecordId=" + id + "\">分配</a>", b.Html.Replace("\n", " "));
 		Assert.Contains("别的公司的问题", b.Html);
 
+		RecordsTests.Admin().Get("ReDispatchMan.aspx?RStatus=2");	// 另一个用户打开已分配列表
 		b.Set("ClientNameTextBox", "待分公司").Click("search");
 		Assert.Contains("Dispatch.aspx?Type=1&amp;RecordId=" + id, b.Html);
 		Assert.DoesNotContain("别的公司的问题", b.Html);
@@ -44,15 +45,22 @@ public class DispatchTests
 		Assert.Contains("分配提交成功", b.Text("ShowMsg"));
 		Assert.Equal(1L, Db.Count("khfw", "ReDispatch where RecordId=" + id));
 		Assert.Equal("王工", Db.Scalar("khfw", "select Engineer from ReDispatch where RecordId=" + id));
+
+		id = RecordsTests.Record("日期公司", 1, 1);
+		b = RecordsTests.Admin().Get("Dispatch.aspx?Type=1&RecordId=" + id).Set("OpinionTextbox", "检查").Set("EngineerTextbox", "李工")
+			.Set("DealWithDateTextbox", "下周一").Set("SubmitPersonTextbox", "admin").Click("Submit");
+		Assert.Contains("提交未成功", b.Text("ShowMsg"));
+		Assert.Equal(1, Db.Scalar("khfw", "select RStatus from Records where RecordId=" + id));
 	}
 
 	[Fact]
 	public void DispatchDetails()
 	{
-		int id = Dispatched("详情公司", "赵工");
+		int id = Dispatched("详情<1公司", "赵工");
 		Browser b = RecordsTests.Admin().Get("DispDetails.aspx?RecordId=" + id);
-		Assert.Equal("赵工|2026/2/3 10:00:00|上门检查|详情公司", string.Join("|", b.Text("EngineerLabel"), b.Text("DealWithDateLabel"),
+		Assert.Equal("赵工|2026/2/3 10:00:00|上门检查|详情<1公司", string.Join("|", b.Text("EngineerLabel"), b.Text("DealWithDateLabel"),
 			b.Value("OpinionTextbox"), b.Text("ClientNameLabel")));
+		Assert.Contains(">详情&lt;1公司</span>", b.Html);
 	}
 
 	[Fact]
@@ -65,6 +73,7 @@ public class DispatchTests
 
 		b = RecordsTests.Admin().Get("WorkLogAdd.aspx?RecordId=" + id);
 		Assert.Equal("孙工", b.Text("EngineerLabel"));
+		RecordsTests.Admin().Get("WorkLogAdd.aspx?RecordId=" + Dispatched("另日志公司", "钱工"));	// 另一个用户打开别的记录
 		b.Set("StartDateTextBox", "2026-02-03 10:00").Set("EndDateTextbox", "2026-02-03 12:00").Set("RwayTextBox", "上门")
 			.Set("RplaceTextbox", "客户机房").Set("RmethodTextbox", "更换电源").Set("RLostTextBox", "无").Click("SubmitButton");
 		Assert.Contains("新工作记录提交成功", b.Text("ShowMsg"));

@@ -1,4 +1,5 @@
 using System;
+using System.Text.RegularExpressions;
 using Xunit;
 
 /// <summary>JdglWeb 前台：房间业务、入住、退房、客户、营业额统计</summary>
@@ -68,6 +69,12 @@ public class FrontDeskTests
 		Assert.Equal("110101199001011234|无", Db.Scalar("jdgl", "select concat_ws('|', CIdentityId, Remarks) from RoomOperation where RoomId=611"));
 		Assert.Equal("孙七|111", Db.Scalar("jdgl", "select concat_ws('|', CName, CPhone) from CustomersInfo where CIdentityId='110101199001011234'"));
 
+		b = Admin().Get("RoomOrder.aspx?RoomId=612").Set("NameTextBox", "钱五").Set("IdentityTextBox", "110101199001015555")
+			.Set("PhoneTextBox", "555").Set("RemarksTextBox", new string('长', 201)).Click("Order");
+		Assert.Contains("订房未成功", b.Text("ShowMsg"));
+		Assert.Equal(1, Db.Scalar("jdgl", "select Status from RoomStatus where RoomId=612"));
+		Assert.Equal(0L, Db.Count("jdgl", "CustomersInfo where CIdentityId='110101199001015555'"));
+
 		Assert.Contains("房间612已成功订出", Order(612, "110101199001011234", "孙七七", "222").Text("ShowMsg"));
 		Assert.Equal(1L, Db.Count("jdgl", "CustomersInfo where CIdentityId='110101199001011234'"));
 		Assert.Equal("孙七七|222", Db.Scalar("jdgl", "select concat_ws('|', CName, CPhone) from CustomersInfo where CIdentityId='110101199001011234'"));
@@ -84,6 +91,7 @@ public class FrontDeskTests
 		Browser b = Admin().Get("RoomCheckOut.aspx?RoomId=621");
 		Assert.Equal("吴九", b.Text("NameLabel"));
 		Assert.Equal("110101199001012222", b.Text("IdentityLabel"));
+		Db.ClosesConnections("jdgl", () => Admin().Get("RoomCheckOut.aspx?RoomId=621"));
 
 		b.Click("CheckOut");
 		Assert.Contains("操作成功,房间621已退", b.Text("ShowMsg"));
@@ -116,6 +124,17 @@ public class FrontDeskTests
 
 		Range(b, new DateTime(2025, 3, 16), new DateTime(2025, 3, 20)).Choose("StatusList", "按客户姓名").Set("InputTextBox", "周八").Click("search");
 		Assert.DoesNotContain("<td>周八</td>", b.Html);
+
+		// 查找结果翻页：第二页仍只有查到的客户；截止日当天入住的也算
+		Db.Scalar("jdgl", "insert into CustomersInfo values ('220101198001012222', '王九', '556')");
+		for (int i = 0; i < 10; i++)
+			Db.Scalar("jdgl", "insert into RoomOperation values (632, '2025-03-15 11:00:00', '220101198001011111', '');" +
+				"insert into RoomOperation values (633, '2025-03-15 11:00:00', '220101198001012222', '')");
+		Range(b, new DateTime(2025, 3, 15), new DateTime(2025, 3, 15)).Choose("StatusList", "按客户姓名").Set("InputTextBox", "周八").Click("search");
+		Assert.Equal(10, Regex.Matches(b.Html, "<td>周八</td>").Count);
+		b.PostBack(b.PostBackTarget("<span>&lt;</span>", "&gt;"));
+		Assert.Equal(1, Regex.Matches(b.Html, "<td>周八</td>").Count);
+		Assert.DoesNotContain("王九", b.Html);
 	}
 
 	[Fact]
@@ -133,6 +152,16 @@ public class FrontDeskTests
 		Assert.Equal("300", b.Text("TurnOverLabel"));
 		Assert.Equal("300", b.Choose("RCategoryNameList", "营业间").Click("Calculate").Text("TurnOverLabel"));
 		Assert.Equal("0", b.Choose("RCategoryNameList", "其他间").Click("Calculate").Text("TurnOverLabel"));
-		Assert.Equal("200", Range(b, new DateTime(2025, 4, 10), new DateTime(2025, 4, 11)).Choose("RCategoryNameList", "全部").Click("Calculate").Text("TurnOverLabel"));
+		Assert.Equal("100", Range(b, new DateTime(2025, 4, 11), new DateTime(2025, 4, 11)).Choose("RCategoryNameList", "全部").Click("Calculate").Text("TurnOverLabel"));
+		Assert.Equal("300", Range(b, new DateTime(2025, 4, 10), new DateTime(2025, 4, 11)).Click("Calculate").Text("TurnOverLabel"));
+
+		// 统计结果翻页：第二页仍只有统计范围内的记录
+		for (int i = 0; i < 9; i++)
+			Db.Scalar("jdgl", "insert into History values ('2025-04-10 13:00:00', '2025-04-12 11:00:00', 641, 100, '330101198001013333', '褚三', '888', '');" +
+				"insert into History values ('2025-05-10 13:00:00', '2025-05-12 11:00:00', 641, 100, '330101198001014444', '卫四', '999', '')");
+		Range(b, new DateTime(2025, 4, 10), new DateTime(2025, 4, 11)).Click("Calculate").PostBack(b.PostBackTarget("<span>&lt;</span>", "&gt;"));
+		Assert.Equal("1200", b.Text("TurnOverLabel"));
+		Assert.Equal(1, Regex.Matches(b.Html, "<td>2025/4/1[01] ").Count);
+		Assert.DoesNotContain("卫四", b.Html);
 	}
 }

@@ -27,14 +27,21 @@ public class LogOnTests
 	public void MenuByUserType(string site, string db, string insertClerk, string adminOnlyPage)
 	{
 		Db.Scalar(db, insertClerk);
-		Browser b = Browser.LogOn(site, "admin", "admin");
-		Assert.Contains("href=\"http://127.0.0.1/" + site + "/" + adminOnlyPage + "\"", b.Html);
-		Assert.DoesNotContain("NoQualified.aspx", b.Html);
+		Browser admin = Browser.LogOn(site, "admin", "admin");
+		Assert.Contains("href=\"http://127.0.0.1/" + site + "/" + adminOnlyPage + "\"", admin.Html);
+		Assert.DoesNotContain("NoQualified.aspx", admin.Html);
 
-		b = Browser.LogOn(site, "clerk", "pw");
+		Browser b = Browser.LogOn(site, "clerk", "pw");
 		Assert.DoesNotContain(adminOnlyPage, b.Html);
 		Assert.Contains("href=\"http://127.0.0.1/" + site + "/NoQualified.aspx\"", b.Html);
 		Assert.Contains("href=\"http://127.0.0.1/" + site + "/PwdModify.aspx?UserName=clerk\"", b.Html);
+
+		// 普通用户登录后，先登录的管理员仍是管理员
+		admin.Get("Default.aspx");
+		Assert.Contains("href=\"http://127.0.0.1/" + site + "/" + adminOnlyPage + "\"", admin.Html);
+		Assert.DoesNotContain("NoQualified.aspx", admin.Html);
+		admin.Set("LogonNameTextBox", "clerk").Set("LogonPasswordTextBox", "pw").Click("LoginButton");
+		Assert.Contains("href=\"http://127.0.0.1/" + site + "/NoQualified.aspx\"", admin.Html);
 	}
 
 	[Theory]
@@ -48,19 +55,20 @@ public class LogOnTests
 	}
 
 	[Theory]
-	[InlineData("Jdgl", "jdgl", "insert into UsersInfo values (2002, 'pwduser', 'old', 0, '', '', '', '', 2)")]
-	[InlineData("Khfw", "khfw", "insert into UsersInfo values (2002, 'pwduser', 'old', 0, '', '', 2)")]
+	[InlineData("Jdgl", "jdgl", "insert into UsersInfo values (2002, 'pwd<1', 'old', 0, '', '', '', '', 2)")]
+	[InlineData("Khfw", "khfw", "insert into UsersInfo values (2002, 'pwd<1', 'old', 0, '', '', 2)")]
 	public void ChangePassword(string site, string db, string insertUser)
 	{
 		Db.Scalar(db, insertUser);
-		Browser b = Browser.LogOn(site, "pwduser", "old").Get("PwdModify.aspx?UserName=pwduser")
-			.Set("OldPwdTextBox", "bad").Set("NewPwdTextBox", "new").Set("ConfirmPwdTextBox", "new").Click("ModifyButton");
+		Browser b = Browser.LogOn(site, "pwd<1", "old").Get("PwdModify.aspx?UserName=pwd%3C1");
+		Assert.Contains("pwd&lt;1</span>", b.Html);
+		b.Set("OldPwdTextBox", "bad").Set("NewPwdTextBox", "new").Set("ConfirmPwdTextBox", "new").Click("ModifyButton");
 		Assert.True(b.Shows("ValidateCustomValidator"));
-		Assert.Equal("old", Db.Scalar(db, "select Password from UsersInfo where Name='pwduser'"));
+		Assert.Equal("old", Db.Scalar(db, "select Password from UsersInfo where Name='pwd<1'"));
 
 		b.Set("OldPwdTextBox", "old").Set("NewPwdTextBox", "new").Set("ConfirmPwdTextBox", "new").Click("ModifyButton");
 		Assert.Contains("密码修改成功", b.Text("ShowMsg"));
-		Assert.Contains("欢迎您进入本系统", Browser.LogOn(site, "pwduser", "new").Html);
-		Assert.Contains("您还未登录本系统", Browser.LogOn(site, "pwduser", "old").Html);
+		Assert.Contains("欢迎您进入本系统", Browser.LogOn(site, "pwd<1", "new").Html);
+		Assert.Contains("您还未登录本系统", Browser.LogOn(site, "pwd<1", "old").Html);
 	}
 }

@@ -50,6 +50,13 @@ public class RecordsTests
 		Assert.Equal(0L, Db.Count("khfw", "UsersInfo where UserId=5002"));
 		Assert.DoesNotContain("工程师丙", b.Html);
 		Assert.Contains("<td>admin</td>", b.Html);
+
+		Db.ClosesConnections("khfw", () =>
+		{
+			Db.Scalar("khfw", "insert into UsersInfo values (5003, '工程师丁', 'pw', 0, '', '', 2)");
+			Browser a = Admin().Get("UsersMan.aspx");
+			a.PostBack(a.PostBackTarget("<td>5003</td>", "删除"));
+		});
 	}
 
 	[Fact]

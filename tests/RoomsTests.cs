@@ -35,6 +35,11 @@ public class RoomsTests
 			.Set("BedNumTextBox", "1").Set("PriceTextBox", "100").Click("SubmitButton");
 		Assert.True(b.Shows("IdUniqueCustomValidator"));
 		Assert.Equal(1L, Db.Count("jdgl", "RoomCategory where Name='豪华间'"));
+
+		b = Admin().Get("RCatgAdd.aspx").Set("RCatgNameTextBox", "标准间").Set("AreaTextBox", "二十")
+			.Set("BedNumTextBox", "2").Set("PriceTextBox", "100").Click("SubmitButton");
+		Assert.Contains("添加未成功", b.Text("ShowMsg"));
+		Assert.Equal(0L, Db.Count("jdgl", "RoomCategory where Name='标准间'"));
 	}
 
 	[Fact]
@@ -53,6 +58,13 @@ public class RoomsTests
 		b.PostBack(b.PostBackTarget("<td>" + id + "</td>", "删除"));
 		Assert.Equal(0L, Db.Count("jdgl", "RoomCategory where RCategoryId=" + id));
 		Assert.DoesNotContain("<td>列表间</td>", b.Html);
+
+		Db.ClosesConnections("jdgl", () =>
+		{
+			int other = Category("删除间", 100);
+			Browser a = Admin().Get("RCategoryMan.aspx");
+			a.PostBack(a.PostBackTarget("<td>" + other + "</td>", "删除"));
+		});
 	}
 
 	[Fact]
@@ -67,6 +79,11 @@ public class RoomsTests
 		Assert.Contains("房间类型信息修改成功", b.Text("ShowMsg"));
 		Assert.Equal("修改间|220.00|1|1", Db.Scalar("jdgl",
 			"select concat_ws('|', Name, Price, AirCondition, TV) from RoomCategory where RCategoryId=" + id));
+
+		b.Set("PriceTextBox", "两百").Click("Submit");
+		Assert.Contains("修改未成功", b.Text("ShowMsg"));
+		Assert.Equal("220.00", Db.Scalar("jdgl", "select Price from RoomCategory where RCategoryId=" + id).ToString());
+		Db.ClosesConnections("jdgl", () => Admin().Get("RCatgEdit.aspx?RCategoryId=" + id));
 	}
 
 	[Fact]
@@ -104,6 +121,13 @@ public class RoomsTests
 		Assert.Equal(0L, Db.Count("jdgl", "RoomsInfo where RoomId=502"));
 		Assert.Equal(0L, Db.Count("jdgl", "RoomStatus where RoomId=502"));
 		Assert.Contains("<td>503</td>", b.Html);
+
+		Db.ClosesConnections("jdgl", () =>
+		{
+			Room(505, Category("删房间", 230));
+			Browser a = Admin().Get("RoomsMan.aspx");
+			a.PostBack(a.PostBackTarget("<td>505</td>", "删除"));
+		});
 	}
 
 	[Fact]

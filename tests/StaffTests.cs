@@ -43,6 +43,13 @@ public class StaffTests
 		Assert.Equal(0L, Db.Count("jdgl", "UsersInfo where UserId=3002"));
 		Assert.DoesNotContain("王五", b.Html);
 		Assert.Contains("<td>admin</td>", b.Html);
+
+		Db.ClosesConnections("jdgl", () =>
+		{
+			Db.Scalar("jdgl", "insert into UsersInfo values (3004, '钱七', 'pw', 0, '', '', '', '客房部', 2)");
+			Browser a = Admin().Get("UsersMan.aspx");
+			a.PostBack(a.PostBackTarget("<td>3004</td>", "删除"));
+		});
 	}
 
 	[Fact]
@@ -54,6 +61,7 @@ public class StaffTests
 		Assert.Equal("女", b.Value("GenderList"));
 		Assert.Equal("客房部", b.Value("DepartmentTextBox"));
 		Assert.Equal("2", b.Value("TypeList"));
+		Db.ClosesConnections("jdgl", () => Admin().Get("UserEdit.aspx?UserId=3003"));
 
 		b.Set("DepartmentTextBox", "管理部").Set("TypeList", "1").Click("Submit");
 		Assert.Contains("员工信息修改成功", b.Text("ShowMsg"));

@@ -8,6 +8,7 @@ namespace System.Data.OleDb
 	{
 		public string CommandText;
 		public OleDbConnection Connection;
+		public OleDbTransaction Transaction;
 		public readonly OleDbParameterCollection Parameters = new OleDbParameterCollection();
 
 		public OleDbCommand(string cmdText, OleDbConnection connection)
@@ -28,7 +29,7 @@ namespace System.Data.OleDb
 
 		internal MySqlCommand ToMySql()
 		{
-			MySqlCommand command = new MySqlCommand(CommandText, Connection.Inner);
+			MySqlCommand command = new MySqlCommand(CommandText, Connection.Inner, Transaction == null ? null : Transaction.Inner);
 			foreach (OleDbParameter parameter in Parameters)
 				command.Parameters.AddWithValue(parameter.ParameterName, parameter.Value ?? DBNull.Value);
 			return command;

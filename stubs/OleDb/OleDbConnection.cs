@@ -19,6 +19,11 @@ namespace System.Data.OleDb
 			OleDbException.Wrap(() => { Inner.Open(); return 0; });
 		}
 
+		public OleDbTransaction BeginTransaction()
+		{
+			return new OleDbTransaction(OleDbException.Wrap(() => Inner.BeginTransaction()));
+		}
+
 		public void Close()
 		{
 			Inner.Close();

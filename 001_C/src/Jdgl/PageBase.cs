@@ -3,21 +3,30 @@ namespace JdglWeb {
 	using System;
 	using System.Data;
 	using System.Web;
+	using System.Web.Security;
 	using System.Configuration;
 	using System.Data.OleDb;
 	
 	public class PageBase : System.Web.UI.Page {
 
-        public static string UserType;	//用户的类型
+        public static string UserType	//用户的类型：登录时记在本次请求里，以后从该用户的身份验证票据读出
+		{
+			get
+			{
+				FormsIdentity identity = HttpContext.Current.User == null ? null : HttpContext.Current.User.Identity as FormsIdentity;
+				return identity == null || HttpContext.Current.Items.Contains("UserType") ? (string)HttpContext.Current.Items["UserType"] : identity.Ticket.UserData;
+			}
+			set { HttpContext.Current.Items["UserType"] = value; }
+		}
 
 		private static string UrlSuffix
 		{
-			get { return HttpContext.Current.Request.Url.Host + HttpContext.Current.Request.ApplicationPath; }
+			get { return HttpContext.Current.Request.Url.Authority + HttpContext.Current.Request.ApplicationPath; }
 		}
 
 		public static string UrlBase
 		{
-			get { return "http://" + UrlSuffix; }
+			get { return HttpContext.Current.Request.Url.Scheme + "://" + UrlSuffix; }
 		}
 
         #region User

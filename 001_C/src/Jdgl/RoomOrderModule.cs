@@ -133,6 +133,11 @@ namespace JdglWeb.Modules {
 			objCommand5.Parameters["@BeginTime"].Value=NowTimeLabel.Text;
 			objCommand5.Parameters["@CIdentityId"].Value=IdentityTextBox.Text.Trim();
 			objCommand5.Parameters["@Remarks"].Value=RemarksTextBox.Text.Trim();
+			//三条命令在同一事务中：一条出错，全部撤销
+			OleDbTransaction objTran=objConn.BeginTransaction();
+			objCommand1.Transaction=objTran;
+			(flag==1?objCommand3:objCommand4).Transaction=objTran;
+			objCommand5.Transaction=objTran;
 			try{
 				objCommand1.ExecuteNonQuery();
 				if(flag==1)
@@ -140,11 +145,13 @@ namespace JdglWeb.Modules {
 				else
 					objCommand4.ExecuteNonQuery();
 				objCommand5.ExecuteNonQuery();
+				objTran.Commit();
 				ShowMsg.Text="房间"+RoomIdLabel.Text+"已成功订出";
 				ShowMsg.Style["color"]="green";
 			}
 			catch(Exception ex)//数据库操错异常
 			{
+				objTran.Rollback();
 				ShowMsg.Text="订房未成功，请稍后再试。原因："+ex.Message;
 				ShowMsg.Style["color"]="red";
 			}

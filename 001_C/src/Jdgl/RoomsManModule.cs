@@ -64,6 +64,7 @@ namespace JdglWeb.Modules {
 			objCommand2.Parameters["@RoomId"].Value=int.Parse(E.Item.Cells[0].Text.ToString());
 			objCommand.ExecuteNonQuery();
 			objCommand2.ExecuteNonQuery();
+			objConn.Close();
 			dg_RoomsList.EditItemIndex=-1;
 			Show_RoomsList();
 		}

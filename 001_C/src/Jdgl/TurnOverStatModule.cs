@@ -71,7 +71,10 @@ namespace JdglWeb.Modules {
 		protected void DataGrid_Page(object sender, DataGridPageChangedEventArgs E)
 		{
 			dg_TurnOverList.CurrentPageIndex=E.NewPageIndex;
-			Show_TurnOverList();
+			if(ViewState["Calculated"]==null)
+				Show_TurnOverList();
+			else //统计过：翻页时仍按统计的条件显示
+				Calculate_Click(sender,E);
 		}
 	#region Web 窗体设计器生成的代码
 		override protected void OnInit(EventArgs e)
@@ -97,7 +100,9 @@ namespace JdglWeb.Modules {
 		#endregion
 
 		private void Calculate_Click(object sender, System.EventArgs e) {
-			dg_TurnOverList.CurrentPageIndex=0;
+			if(sender==Calculate) //重新统计时从第一页显示
+				dg_TurnOverList.CurrentPageIndex=0;
+			ViewState["Calculated"]=true;
 			//读取相应的配置文件,从web.confif中得到数据库的连接串
 			string strCon=ConfigurationSettings.AppSettings["ConnectionString"];
 			//建立Connection连接
@@ -105,7 +110,7 @@ namespace JdglWeb.Modules {
 			//SQL语句
 			string strSql="select h.BeginTime,h.EndTime,h.RoomId,c.Name,h.CName,h.CIdentityId,h.CPhone,h.TotalPrice from History h,RoomsInfo r,RoomCategory c where r.RoomId=h.RoomId and r.RCategoryId=c.RCategoryId";
             string AdatetimeFrom=YearFromList.SelectedItem.Value.ToString()+"-"+MouthFromList.SelectedItem.Value.ToString()+"-"+DayFromList.SelectedItem.Value.ToString();
-            string AdatetimeTo=YearToList.SelectedItem.Value.ToString()+"-"+MouthToList.SelectedItem.Value.ToString()+"-"+DayToList.SelectedItem.Value.ToString();
+            string AdatetimeTo=YearToList.SelectedItem.Value.ToString()+"-"+MouthToList.SelectedItem.Value.ToString()+"-"+DayToList.SelectedItem.Value.ToString()+" 23:59:59"; //截止日当天都算在内
 
 			strSql+=" and h.BeginTime between @datefrom and @dateto";
 			if(RCategoryNameList.SelectedIndex!=0)
@@ -138,6 +143,7 @@ namespace JdglWeb.Modules {
 			objConn.Close();
 		}
 		private void ShowAll_Click(object sender, System.EventArgs e) {
+			ViewState["Calculated"]=null;
 			Show_TurnOverList();
 		}
 }

@@ -61,6 +61,8 @@ namespace JdglWeb.Modules {
 							DepartmentTextBox.Text=objReader["Department"].ToString();
 							TypeList.Items.FindByValue(objReader["Type"].ToString()).Selected=true;
 						}
+				objReader.Close();
+				objConn.Close();
 			}
 		}
 

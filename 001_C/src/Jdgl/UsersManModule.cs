@@ -56,6 +56,7 @@ namespace JdglWeb.Modules {
 			objCommand.Parameters.Add("@UserId",SqlDbType.VarChar);
 			objCommand.Parameters["@UserId"].Value=E.Item.Cells[0].Text.ToString();
 			objCommand.ExecuteNonQuery();
+			objConn.Close();
 			dg_UsersList.EditItemIndex=-1;
 			Show_UsersList();
 		}

@@ -4,6 +4,7 @@ using System.Data.SqlClient;
 using System.Data.OleDb;
 using System.Configuration;
 using System.Web;
+using System.Web.Security;
 using System.Web.UI;
 using System.Web.UI.HtmlControls;
 using System.Web.UI.WebControls;
@@ -15,7 +16,21 @@ namespace KhfwWeb
 	/// </summary>
 	public class PageBase:System.Web.UI.Page
 	{
-		public static string UserType;
+		/// <summary>
+		/// 用户的类型：登录时记在本次请求里，以后从该用户的身份验证票据读出
+		/// </summary>
+		public static string UserType
+		{
+			get
+			{
+				FormsIdentity identity=HttpContext.Current.User==null ? null : HttpContext.Current.User.Identity as FormsIdentity;
+				return identity==null || HttpContext.Current.Items.Contains("UserType") ? (string)HttpContext.Current.Items["UserType"] : identity.Ticket.UserData;
+			}
+			set
+			{
+				HttpContext.Current.Items["UserType"]=value;
+			}
+		}
 		
 		public PageBase()
 		{
@@ -28,7 +43,7 @@ namespace KhfwWeb
 		{
 			get
 			{
-				return HttpContext.Current.Request.Url.Host + HttpContext.Current.Request.ApplicationPath ;
+				return HttpContext.Current.Request.Url.Authority + HttpContext.Current.Request.ApplicationPath ;
 			}
 		}
 
@@ -39,7 +54,7 @@ namespace KhfwWeb
 		{
 			get
 			{
-				return @"http://"+ UrlSuffix;
+				return HttpContext.Current.Request.Url.Scheme+"://"+ UrlSuffix;
 			}
 		}
 

@@ -28,7 +28,7 @@ namespace KhfwWeb.Modules
 		private void Page_Load(object sender, System.EventArgs e)
 		{
 			//显示用户名
-			UserNameLabel.Text=Request.QueryString["UserName"].ToString();
+			UserNameLabel.Text=Server.HtmlEncode(Request.QueryString["UserName"]); //标签原样输出，先编码
 		}
 	#region 验证问题
 		//验证密码
@@ -41,7 +41,7 @@ namespace KhfwWeb.Modules
 			OleDbCommand myCommand=new OleDbCommand(strSql,myConnection);
 			myCommand.Parameters.Add("@Name",OleDbType.VarWChar);
 			myCommand.Parameters.Add("@Password",OleDbType.VarWChar);
-			myCommand.Parameters["@Name"].Value =UserNameLabel.Text.Trim();
+			myCommand.Parameters["@Name"].Value =Server.HtmlDecode(UserNameLabel.Text).Trim();
 			myCommand.Parameters["@Password"].Value =OldPwdTextBox.Text.Trim();
 			OleDbDataReader reader=myCommand.ExecuteReader();
 			// Evaluate the user name and password
@@ -77,7 +77,7 @@ namespace KhfwWeb.Modules
 				myCommand.Parameters.Add("@Password",SqlDbType.VarChar);
 				myCommand.Parameters.Add("@Name",SqlDbType.VarChar);
 				myCommand.Parameters["@Password"].Value =NewPwdTextBox.Text.Trim();
-				myCommand.Parameters["@Name"].Value =UserNameLabel.Text;
+				myCommand.Parameters["@Name"].Value =Server.HtmlDecode(UserNameLabel.Text);
 				//执行语句
 				try
 				{

@@ -44,9 +44,9 @@ namespace KhfwWeb.Modules
 
                 if (myReader.Read() == true)
                 {
-                    ClientNameLabel.Text = myReader["ClientName"].ToString();
-                    CNameLabel.Text = myReader["CPerson"].ToString();
-                    PhoneLabel.Text = myReader["CTel"].ToString();
+                    ClientNameLabel.Text = Server.HtmlEncode(myReader["ClientName"].ToString());//标签原样输出，先编码
+                    CNameLabel.Text = Server.HtmlEncode(myReader["CPerson"].ToString());
+                    PhoneLabel.Text = Server.HtmlEncode(myReader["CTel"].ToString());
                     LevelList.SelectedIndex = int.Parse(myReader["RLevel"].ToString());
                     RDetailsTextBox.Text = myReader["RDetails"].ToString();
                     StatusList.SelectedIndex = int.Parse(myReader["RStatus"].ToString());
@@ -56,7 +56,7 @@ namespace KhfwWeb.Modules
                         FinishDateLabel.Text = myReader["FinishDate"].ToString();
                     else
                         FinishDateLabel.Text = "";
-                    RemarksLabel.Text = myReader["Remarks"].ToString();
+                    RemarksLabel.Text = Server.HtmlEncode(myReader["Remarks"].ToString());
                     ResearchList.SelectedIndex = int.Parse(myReader["IsResearch"].ToString());
                 }
 				myConnection.Close();

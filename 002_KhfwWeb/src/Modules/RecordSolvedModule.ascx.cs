@@ -56,13 +56,13 @@ namespace KhfwWeb.Modules
 				OleDbDataReader myReader=myCommand.ExecuteReader();
 				if (myReader.Read()==true)
 				{
-					ClientNameLabel.Text = myReader["ClientName"].ToString();
+					ClientNameLabel.Text = Server.HtmlEncode(myReader["ClientName"].ToString());//标签原样输出，先编码
 					LevelList.SelectedIndex = int.Parse(myReader["RLevel"].ToString());
 					RDetailsTextBox.Text = myReader["RDetails"].ToString();
 					NowTimeLabel.Text=myReader["CreateDate"].ToString();
 					LogPersonLabel.Text = myReader["LogPerson"].ToString();
 					OpinionTextbox.Text = myReader["Opinion"].ToString();
-					EngineerLabel.Text = myReader["Engineer"].ToString();
+					EngineerLabel.Text = Server.HtmlEncode(myReader["Engineer"].ToString());
 					DealWithDateLabel.Text = myReader["DealWithDate"].ToString();
 
 				}

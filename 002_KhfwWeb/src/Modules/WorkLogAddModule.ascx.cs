@@ -48,7 +48,11 @@ namespace KhfwWeb.Modules
 		
 		protected System.Web.UI.WebControls.RequiredFieldValidator Requiredfieldvalidator3;
 
-		protected static string RecordId;
+		protected string RecordId //各页面各自保存在视图状态中
+		{
+			get { return (string)ViewState["RecordId"]; }
+			set { ViewState["RecordId"]=value; }
+		}
 
 		private void Page_Load(object sender, System.EventArgs e)
 		{
@@ -64,7 +68,7 @@ namespace KhfwWeb.Modules
 				OleDbDataReader dataReader=cmd.ExecuteReader();
 				if(dataReader.Read())
 				{
-					EngineerLabel.Text=dataReader["Engineer"].ToString();
+					EngineerLabel.Text=Server.HtmlEncode(dataReader["Engineer"].ToString());//标签原样输出，先编码
 					DealWithDateLabel.Text=dataReader["DealWithDate"].ToString();
 				}
 				dataReader.Close();

@@ -29,8 +29,8 @@ namespace KhfwWeb.Modules
 			
 		protected string RDetailsLink;
 
-		protected static string status;
-		protected static string recordId;
+		protected string status;
+		protected string recordId;
 
 		private void Page_Load(object sender, System.EventArgs e)
 		{

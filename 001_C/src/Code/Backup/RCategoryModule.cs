@@ -61,6 +61,7 @@ namespace JdglWeb.Modules
 			myCommand.Parameters.Add( "@RCategoryId", System.Data.SqlDbType.VarChar);
 			myCommand.Parameters["@RCategoryId"].Value = E.Item.Cells[0].Text.ToString();
 			myCommand.ExecuteNonQuery();
+			thisConnection.Close();
 
 			
 			dg_RCategoryList.EditItemIndex = -1;

@@ -97,6 +97,8 @@ namespace JdglWeb.Modules
 				myCommand.Parameters.Add( "@AirCondition", System.Data.SqlDbType.Int);
 				myCommand.Parameters.Add( "@TV", System.Data.SqlDbType.Int);
 
+				try	//面积、床位数、价格不是数字时也在这里报告
+				{
 				myCommand.Parameters["@Name"].Value = RCatgNameTextBox.Text.Trim();
 				myCommand.Parameters["@Area"].Value = Convert.ToDouble(AreaTextBox.Text.Trim());
 				myCommand.Parameters["@BedNum"].Value = int.Parse(BedNumTextBox.Text.Trim());
@@ -105,8 +107,6 @@ namespace JdglWeb.Modules
 				myCommand.Parameters["@TV"].Value = TvList.SelectedIndex;
 
 
-				try
-				{
 					myCommand.ExecuteNonQuery();
 					ShowMsg.Text  = "新房间类型添加成功";
 					ShowMsg.Style["color"]="green";

@@ -59,6 +59,8 @@ namespace JdglWeb.Modules
 					AirConditionList.SelectedIndex = int.Parse(myReader["AirCondition"].ToString());
 					TvList.SelectedIndex = int.Parse(myReader["TV"].ToString());
 				}
+				myReader.Close();
+				thisConnection.Close();
 
 
 			}
@@ -99,6 +101,8 @@ namespace JdglWeb.Modules
 					",AirCondition=@AirCondition,TV=@TV  where RCategoryId =@RCategoryId";
 
 				OleDbCommand myCommand = new OleDbCommand(myCommandString,thisConnection);
+				try	//面积、床位数、价格不是数字时也在这里报告
+				{
 				myCommand.Parameters.Add( "@Name", RCatgNameTextBox.Text.Trim());
 				myCommand.Parameters.Add( "@Area", Convert.ToDouble(AreaTextBox.Text.Trim()));
 				myCommand.Parameters.Add( "@BedNum", int.Parse(BedNumTextBox.Text.Trim()));
@@ -107,8 +111,6 @@ namespace JdglWeb.Modules
 				myCommand.Parameters.Add( "@TV", TvList.SelectedIndex);
 				myCommand.Parameters.Add( "@RCategoryId", int.Parse(RCategoryIdLabel.Text));
 
-				try
-				{
 					myCommand.ExecuteNonQuery();
 					ShowMsg.Text  = "房间类型信息修改成功";
 					ShowMsg.Style["color"]="green";

@@ -58,6 +58,8 @@ namespace JdglWeb.Modules
 					OrderTimeLabel.Text = myReader["BeginTime"].ToString();
 					RemarksTextBox.Text = myReader["Remarks"].ToString();
 				}
+				myReader.Close();
+				thisConnection.Close();
 			}
 		}
 
@@ -178,11 +180,17 @@ namespace JdglWeb.Modules
 				myCommand4.Parameters.Add("@RoomId",System.Data.SqlDbType.Int);
 				myCommand4.Parameters["@RoomId"].Value = int.Parse(RoomIdLabel.Text.Trim());
 
+				//三条命令在同一事务中：一条出错，全部撤销
+				OleDbTransaction myTransaction = thisConnection2.BeginTransaction();
+				myCommand.Transaction = myTransaction;
+				myCommand3.Transaction = myTransaction;
+				myCommand4.Transaction = myTransaction;
 				try
 				{
 					myCommand.ExecuteNonQuery();
 					myCommand3.ExecuteNonQuery();
 					myCommand4.ExecuteNonQuery();
+					myTransaction.Commit();
 
 					TotalPriceLabel.Text = totalprice.ToString();
 				
@@ -191,6 +199,7 @@ namespace JdglWeb.Modules
 				}
 				catch(Exception eP)
 				{
+					myTransaction.Rollback();
 					ShowMsg.Text  = "退房未成功，请稍后再试。原因：" + eP.Message;
 					ShowMsg.Style["color"]="red";
 				}

@@ -10,7 +10,7 @@
 	</HeaderTemplate>
 	<ItemTemplate>
 			<tr>
-				<td><%# Eval("RecordId") %></td><td><%# Eval("RDetails") %></td>
+				<td><%# Eval("RecordId") %></td><td><%# Server.HtmlEncode(Eval("RDetails").ToString()) %></td>
 				<td><asp:Label id="LevelLabel" runat="server" /></td><td><%# Eval("CreateDate") %></td>
 				<td><asp:HyperLink id="DispatchLink" runat="server" Visible="False" NavigateUrl='<%# "~/Dispatch.aspx?Type=1&RecordId=" + Eval("RecordId") %>'>分配</asp:HyperLink>
 					<asp:HyperLink id="DispDetailsLink" runat="server" Visible="False" NavigateUrl='<%# "~/DispDetails.aspx?RecordId=" + Eval("RecordId") %>'>分配详细</asp:HyperLink>

@@ -7,7 +7,7 @@
 <asp:DataList id="dl_RecordsList" runat="server" GridLines="Both">
 	<HeaderTemplate>记录编号 / 客户名称 / 登记时间 / 问题描述 / 状态 / 级别</HeaderTemplate>
 	<ItemTemplate>
-		<%# Eval("RecordId") %> / <%# Eval("ClientName") %> / <%# Eval("CreateDate") %> / <%# Eval("RDetails") %> /
+		<%# Eval("RecordId") %> / <%# Server.HtmlEncode(Eval("ClientName").ToString()) %> / <%# Eval("CreateDate") %> / <%# Server.HtmlEncode(Eval("RDetails").ToString()) %> /
 		<asp:Label id="StatusLabel" runat="server" /> / <asp:Label id="LevelLabel" runat="server" />
 		<asp:HyperLink runat="server" NavigateUrl='<%# "~/RecordEdit.aspx?RecordId=" + Eval("RecordId") %>'>修改</asp:HyperLink>
 		<asp:HyperLink runat="server" NavigateUrl='<%# "~/ReDetails.aspx?RecordId=" + Eval("RecordId") %>'>详细</asp:HyperLink>

@@ -46,7 +46,10 @@ namespace JdglWeb.Modules{
 
 		protected void DataGrid_Page(Object sender,DataGridPageChangedEventArgs E){
 			dg_CustomersList.CurrentPageIndex=E.NewPageIndex;
-			Show_CustomersList();
+			if(ViewState["Searched"]==null)
+				Show_CustomersList();
+			else //查找过：翻页时仍按查找的条件显示
+				search_Click(sender,E);
 		}		
 	
 	
@@ -71,11 +74,14 @@ namespace JdglWeb.Modules{
 		#endregion
 
 		private void ShowAll_Click(object sender, System.EventArgs e){
+			ViewState["Searched"]=null;
 			Show_CustomersList();
 		}
 
 		private void search_Click(object sender, System.EventArgs e){
-			this.dg_CustomersList.CurrentPageIndex=0;
+			if(sender==search) //重新查找时从第一页显示
+				this.dg_CustomersList.CurrentPageIndex=0;
+			ViewState["Searched"]=true;
 			//连接到数据库
 			string connectString=ConfigurationSettings.AppSettings["ConnectionString"];
 			OleDbConnection myConnection=new OleDbConnection(connectString);
@@ -85,7 +91,7 @@ namespace JdglWeb.Modules{
                         "where c.CIdentityId=r.CIdentityId";
             
 			string datefrom=this.YearFromList.SelectedItem.Value.ToString()+"-"+this.MouthFromList.SelectedItem.Value.ToString()+"-"+this.DayFromList.SelectedItem.Value.ToString();
-			string dateto=this.YearToList.SelectedItem.Value.ToString()+"-"+this.MouthToList.SelectedItem.Value.ToString()+"-"+this.DayToList.SelectedItem.Value.ToString();
+			string dateto=this.YearToList.SelectedItem.Value.ToString()+"-"+this.MouthToList.SelectedItem.Value.ToString()+"-"+this.DayToList.SelectedItem.Value.ToString()+" 23:59:59"; //截止日当天都算在内
             //建立根据入住时间查找
             selectCmdText=selectCmdText+" and r.BeginTime between @datefrom and @dateto";
 

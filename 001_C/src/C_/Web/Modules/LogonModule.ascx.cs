@@ -64,7 +64,10 @@ namespace JdglWeb.Modules
 		{
 			if(Authenticate(this.LogonNameTextBox.Text.Trim(),this.LogonPasswordTextBox.Text.Trim()))
 			{
-				FormsAuthentication.SetAuthCookie(this.LogonNameTextBox.Text.Trim(),false);				
+				HttpCookie cookie = FormsAuthentication.GetAuthCookie(this.LogonNameTextBox.Text.Trim(),false);	//票据里带上用户类型
+				FormsAuthenticationTicket ticket = FormsAuthentication.Decrypt(cookie.Value);
+				cookie.Value = FormsAuthentication.Encrypt(new FormsAuthenticationTicket(ticket.Version, ticket.Name, ticket.IssueDate, ticket.Expiration, false, this.UserType, ticket.CookiePath));
+				Response.Cookies.Add(cookie);
 				Response.Redirect(this.PathPrefix + "/Default.aspx"); 
 			}
 			else

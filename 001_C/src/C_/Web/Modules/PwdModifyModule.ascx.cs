@@ -24,7 +24,7 @@ namespace JdglWeb.Modules{
 		
 		private void Page_Load(object sender, System.EventArgs e)
 		{
-			UserNameLabel.Text=Request.QueryString["UserName"].ToString();			
+			UserNameLabel.Text=Server.HtmlEncode(Request.QueryString["UserName"]);	//标签原样输出，先编码
 		}
 
 		public void IsPwdValidate(object source,ServerValidateEventArgs args)
@@ -34,7 +34,7 @@ namespace JdglWeb.Modules{
 			myConnection.Open(); 
 			string userSql="select * from UsersInfo where Name=@Name and Password=@Password";
 			OleDbCommand myCommand=new OleDbCommand(userSql,myConnection);
-			myCommand.Parameters.Add("@Name", OleDbType.VarWChar).Value=UserNameLabel.Text.Trim();
+			myCommand.Parameters.Add("@Name", OleDbType.VarWChar).Value=Server.HtmlDecode(UserNameLabel.Text).Trim();
 			myCommand.Parameters.Add("@Password", OleDbType.VarWChar).Value=OldPwdTextBox.Text.Trim();
 			OleDbDataReader myReader=myCommand.ExecuteReader(); 
 			if(myReader.Read())
@@ -77,8 +77,8 @@ namespace JdglWeb.Modules{
 				string updateCmdText="update UsersInfo set UsersInfo.Password=@Password where Name=@Name";
 				OleDbCommand myCommand = new OleDbCommand(updateCmdText, myConnection);
 				// 添加参数
-				myCommand.Parameters.Add("@Password", OleDbType.VarWChar).Value=this.NewPwdTextBox.Text.ToString();
-				myCommand.Parameters.Add("@Name", OleDbType.VarWChar).Value=this.UserNameLabel.Text;
+				myCommand.Parameters.Add("@Password", OleDbType.VarWChar).Value=this.NewPwdTextBox.Text.Trim();
+				myCommand.Parameters.Add("@Name", OleDbType.VarWChar).Value=Server.HtmlDecode(this.UserNameLabel.Text);
 				//执行修改
 				try
 				{

@@ -51,17 +51,17 @@ namespace KhfwWeb.Modules
 				OleDbDataReader myReader=myCommand.ExecuteReader ();
 				if ( myReader.Read ())
 				{
-					ClientNameLabel.Text=myReader["ClientName"].ToString ();
-					CNameLabel.Text=myReader["CPerson"].ToString ();
-					PhoneLabel.Text=myReader["CTel"].ToString ();
+					ClientNameLabel.Text=Server.HtmlEncode(myReader["ClientName"].ToString ());//标签原样输出，先编码
+					CNameLabel.Text=Server.HtmlEncode(myReader["CPerson"].ToString ());
+					PhoneLabel.Text=Server.HtmlEncode(myReader["CTel"].ToString ());
 					RDetailsTextBox.Text=myReader["RDetails"].ToString ();
 					NowTimeLabel.Text=myReader["CreateDate"].ToString ();
 
 					OpinionTextbox.Text=myReader["Opinion"].ToString ();
-					EngineerLabel.Text=myReader["Engineer"].ToString ();
+					EngineerLabel.Text=Server.HtmlEncode(myReader["Engineer"].ToString ());
 					DealWithDateLabel.Text=myReader["DealWithDate"].ToString ();
 					SubmitDateLabel.Text=myReader["SubmitDate"].ToString ();
-					SubmitPersonLabel.Text=myReader["SubmitPerson"].ToString ();
+					SubmitPersonLabel.Text=Server.HtmlEncode(myReader["SubmitPerson"].ToString ());
 				}
 				myReader.Close ();
 				myConnection.Close ();

@@ -22,7 +22,11 @@ namespace KhfwWeb.Modules
 		protected System.Web.UI.WebControls.Button search;
 		protected System.Web.UI.WebControls.Button ShowAll;
 		protected System.Web.UI.WebControls.Repeater rp_RecordDispatch;
-		protected static  string status;//用于存放页面传入的RStatus参数
+		protected string status//用于存放页面传入的RStatus参数，各页面各自保存在视图状态中
+		{
+			get { return (string)ViewState["status"]; }
+			set { ViewState["status"]=value; }
+		}
 		protected string RDetailsLink;//定义字符串RDetailsLink为ReDispatchMan.aspx?RStatus=分配状态
 
 

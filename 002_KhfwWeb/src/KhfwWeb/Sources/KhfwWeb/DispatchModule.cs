@@ -71,9 +71,9 @@ namespace KhfwWeb.Modules
 				OleDbDataReader myReader=myCommand.ExecuteReader ();
 				if ( myReader.Read ())
 				{
-					ClientNameLabel.Text=myReader["ClientName"].ToString ();
-					CNameLabel.Text=myReader["CPerson"].ToString ();
-					PhoneLabel.Text=myReader["CTel"].ToString ();
+					ClientNameLabel.Text=Server.HtmlEncode(myReader["ClientName"].ToString ());//标签原样输出，先编码
+					CNameLabel.Text=Server.HtmlEncode(myReader["CPerson"].ToString ());
+					PhoneLabel.Text=Server.HtmlEncode(myReader["CTel"].ToString ());
 					RDetailsTextBox.Text=myReader["RDetails"].ToString ();
 					NowTimeLabel.Text=myReader["CreateDate"].ToString ();
 				}
@@ -147,6 +147,10 @@ namespace KhfwWeb.Modules
 					myUpdateCommand.Parameters["@RecordId"].Value=RecordIdLabel.Text;
 				}
 				myReader.Close ();
+				//两条命令在同一事务中：一条出错，全部撤销
+				OleDbTransaction myTransaction=myConnection.BeginTransaction ();
+				myCommand.Transaction=myTransaction;
+				(i==1 ? myInsertCommand : myUpdateCommand).Transaction=myTransaction;
 				//捕获异常
 				try
 				{
@@ -156,11 +160,13 @@ namespace KhfwWeb.Modules
 						myInsertCommand.ExecuteNonQuery ();
 					else
 						myUpdateCommand.ExecuteNonQuery ();
+					myTransaction.Commit ();
 					ShowMsg.Text ="分配提交成功";
 					ShowMsg.Style["color"]="green";
 				}
 				catch(OleDbException error)
 				{
+					myTransaction.Rollback ();
 					ShowMsg.Text = "提交未成功，请稍后再试。原因："+error.Message;
 					ShowMsg.Style["color"] ="red";
 				}

@@ -69,7 +69,10 @@ namespace KhfwWeb.Modules
 			bool logonSuccessful = Authenticate (LogonNameTextBox.Text.Trim(), LogonPasswordTextBox.Text.Trim());
 			if (logonSuccessful)//如果登录成功，则以下操作
 			{ //系统建立认证票据，并且将认证信息保存在Cookie中，Cookie信息在用户关闭浏览器后失效
-				FormsAuthentication.SetAuthCookie(LogonNameTextBox.Text.Trim(), false);			
+				HttpCookie cookie = FormsAuthentication.GetAuthCookie(LogonNameTextBox.Text.Trim(), false); //票据里带上用户类型
+				FormsAuthenticationTicket ticket = FormsAuthentication.Decrypt(cookie.Value);
+				cookie.Value = FormsAuthentication.Encrypt(new FormsAuthenticationTicket(ticket.Version, ticket.Name, ticket.IssueDate, ticket.Expiration, false, UserType, ticket.CookiePath));
+				Response.Cookies.Add(cookie);
 				Response.Redirect(PathPrefix + "/Default.aspx"); //返回首页
 			}
 			else
