@@ -7,8 +7,8 @@ set -euo pipefail
 cd "$(dirname "$0")"
 top=$(pwd)
 var=$top/var
-jdgl=$top/001_C/src/C_/Web
-khfw=$top/002_KhfwWeb/src/kfhw_web
+jdgl=$top/001_C/src/JdglWeb
+khfw=$top/002_KhfwWeb/src/KhfwWeb
 sock=$var/mysqld.sock
 
 case "${1:-}" in
