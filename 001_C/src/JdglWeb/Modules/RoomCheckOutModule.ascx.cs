@@ -93,8 +93,8 @@ namespace JdglWeb.Modules
 			OleDbConnection thisConnection=new OleDbConnection(connectionString);
 			thisConnection.Open();
 
-			string myCommand3tring = "select * from History where RoomId=@RoomId and BeginTime=@BeginTime";
-			OleDbCommand checkCommand = new OleDbCommand(myCommand3tring,thisConnection);
+			string checkCommandString = "select * from History where RoomId=@RoomId and BeginTime=@BeginTime";
+			OleDbCommand checkCommand = new OleDbCommand(checkCommandString,thisConnection);
 
 			checkCommand.Parameters.Add("@RoomId",System.Data.SqlDbType.Int);
 			checkCommand.Parameters.Add("@BeginTime",System.Data.SqlDbType.DateTime);

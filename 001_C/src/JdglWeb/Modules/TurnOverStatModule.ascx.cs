@@ -109,8 +109,8 @@ namespace JdglWeb.Modules {
 			OleDbConnection objConn=new OleDbConnection(strCon);
 			//SQL语句
 			string strSql="select h.BeginTime,h.EndTime,h.RoomId,c.Name,h.CName,h.CIdentityId,h.CPhone,h.TotalPrice from History h,RoomsInfo r,RoomCategory c where r.RoomId=h.RoomId and r.RCategoryId=c.RCategoryId";
-            string AdatetimeFrom=YearFromList.SelectedItem.Value.ToString()+"-"+MouthFromList.SelectedItem.Value.ToString()+"-"+DayFromList.SelectedItem.Value.ToString();
-            string AdatetimeTo=YearToList.SelectedItem.Value.ToString()+"-"+MouthToList.SelectedItem.Value.ToString()+"-"+DayToList.SelectedItem.Value.ToString()+" 23:59:59"; //截止日当天都算在内
+            string datefrom=YearFromList.SelectedItem.Value.ToString()+"-"+MouthFromList.SelectedItem.Value.ToString()+"-"+DayFromList.SelectedItem.Value.ToString();
+            string dateto=YearToList.SelectedItem.Value.ToString()+"-"+MouthToList.SelectedItem.Value.ToString()+"-"+DayToList.SelectedItem.Value.ToString()+" 23:59:59"; //截止日当天都算在内
 
 			strSql+=" and h.BeginTime between @datefrom and @dateto";
 			if(RCategoryNameList.SelectedIndex!=0)
@@ -123,8 +123,8 @@ namespace JdglWeb.Modules {
 			//使用带参数的命令
 			da.SelectCommand.Parameters.Add("@datefrom",SqlDbType.DateTime);
 			da.SelectCommand.Parameters.Add("@dateto",SqlDbType.DateTime);
-			da.SelectCommand.Parameters["@datefrom"].Value=AdatetimeFrom;
-			da.SelectCommand.Parameters["@dateto"].Value=AdatetimeTo;
+			da.SelectCommand.Parameters["@datefrom"].Value=datefrom;
+			da.SelectCommand.Parameters["@dateto"].Value=dateto;
 			//建立并填充DataSet
 			DataSet ds=new DataSet();
 			da.Fill(ds);
@@ -133,13 +133,13 @@ namespace JdglWeb.Modules {
 			//DataGrid的数据绑定
 			dg_TurnOverList.DataBind();
 			//统计总额
-			double temp=0;//储存总额
+			double total=0;//储存总额
 			for(int i=0;i<ds.Tables[0].Rows.Count;i++)
 			{
 				DataRow objRow =ds.Tables[0].Rows[i];
-				temp=temp+Convert.ToDouble(objRow["TotalPrice"].ToString());
+				total=total+Convert.ToDouble(objRow["TotalPrice"].ToString());
 				}
-			TurnOverLabel.Text=temp.ToString();
+			TurnOverLabel.Text=total.ToString();
 			objConn.Close();
 		}
 		private void ShowAll_Click(object sender, System.EventArgs e) {

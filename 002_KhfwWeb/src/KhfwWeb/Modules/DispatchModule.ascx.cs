@@ -103,12 +103,12 @@ namespace KhfwWeb.Modules
 				myRedispatchCommand.Parameters["@RecordId"].Value=RecordIdLabel.Text;		
 			
 				OleDbDataReader myReader=myRedispatchCommand.ExecuteReader ();
-				int i=0;
+				int flag=0;
 				OleDbCommand myInsertCommand=null;
 				OleDbCommand myUpdateCommand=null;
 				if ( !myReader.Read ())//如果ReDispatch表中不存在记录
 				{
-					i=1;	//置为1
+					flag=1;	//置为1
 					String strInsertSql="insert into ReDispatch values (" +
 						"  @RecordId," +
 						"@Opinion,@Engineer," +
@@ -150,13 +150,13 @@ namespace KhfwWeb.Modules
 				//两条命令在同一事务中：一条出错，全部撤销
 				OleDbTransaction myTransaction=myConnection.BeginTransaction ();
 				myCommand.Transaction=myTransaction;
-				(i==1 ? myInsertCommand : myUpdateCommand).Transaction=myTransaction;
+				(flag==1 ? myInsertCommand : myUpdateCommand).Transaction=myTransaction;
 				//捕获异常
 				try
 				{
 					//执行插入或修改操作
 					myCommand.ExecuteNonQuery ();
-					if ( i==1)
+					if ( flag==1)
 						myInsertCommand.ExecuteNonQuery ();
 					else
 						myUpdateCommand.ExecuteNonQuery ();
