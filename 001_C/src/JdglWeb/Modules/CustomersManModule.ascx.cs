@@ -34,10 +34,10 @@ namespace JdglWeb.Modules{
                             "from RoomOperation r,CustomersInfo c " +
                             "where c.CIdentityId=r.CIdentityId";
             //建立适配器
-            OleDbDataAdapter myCommand=new OleDbDataAdapter(selectCmdText,myConnection);
+            OleDbDataAdapter myAdapter=new OleDbDataAdapter(selectCmdText,myConnection);
 			//填充DataSet
 			DataSet myDataset=new DataSet();
-			myCommand.Fill(myDataset);		
+			myAdapter.Fill(myDataset);		
 			//设置DataGrid的DataSource属性并绑定
 			dg_CustomersList.DataSource=myDataset;
 			dg_CustomersList.DataBind();
@@ -102,18 +102,18 @@ namespace JdglWeb.Modules{
                     selectCmdText=selectCmdText+" and c.CIdentityId=@Input";
             //建立适配器
             OleDbCommand myCommand=new OleDbCommand(selectCmdText,myConnection);
-			OleDbDataAdapter myCommand1=new OleDbDataAdapter();
-			myCommand1.SelectCommand=myCommand;
-			myCommand1.SelectCommand.Parameters.Add("@datefrom",SqlDbType.DateTime);
-			myCommand1.SelectCommand.Parameters.Add("@dateto",SqlDbType.DateTime);
-			myCommand1.SelectCommand.Parameters["@datefrom"].Value=datefrom;
-			myCommand1.SelectCommand.Parameters["@dateto"].Value=dateto;
+			OleDbDataAdapter myAdapter=new OleDbDataAdapter();
+			myAdapter.SelectCommand=myCommand;
+			myAdapter.SelectCommand.Parameters.Add("@datefrom",SqlDbType.DateTime);
+			myAdapter.SelectCommand.Parameters.Add("@dateto",SqlDbType.DateTime);
+			myAdapter.SelectCommand.Parameters["@datefrom"].Value=datefrom;
+			myAdapter.SelectCommand.Parameters["@dateto"].Value=dateto;
 			if(selectCmdText.EndsWith("@Input"))
-				myCommand1.SelectCommand.Parameters.Add("@Input",OleDbType.VarWChar).Value=this.InputTextBox.Text.Trim();
+				myAdapter.SelectCommand.Parameters.Add("@Input",OleDbType.VarWChar).Value=this.InputTextBox.Text.Trim();
             
             //填充DataSet
 			DataSet myDataset=new DataSet();	
-			myCommand1.Fill(myDataset);
+			myAdapter.Fill(myDataset);
 			
 			//设置DataGrid的DataSource属性
 			this.dg_CustomersList.DataSource=myDataset;

@@ -64,12 +64,12 @@ namespace KhfwWeb.Modules
 			//声明变量strSql，用来存放查询语句
 			string strSql="select RecordId,RDetails,RLevel,CreateDate from records where RStatus=@RStatus";	
 			//根据查询语法和数据库连接获得数据库中需取得数据的操作接口
-			OleDbDataAdapter myCommand=new OleDbDataAdapter(strSql,myConnection);
-			myCommand.SelectCommand.Parameters.Add("@RStatus", status);
+			OleDbDataAdapter myAdapter=new OleDbDataAdapter(strSql,myConnection);
+			myAdapter.SelectCommand.Parameters.Add("@RStatus", status);
 			//声明变量为DataSet类型，用来存放从数据库中取出的数据
 			DataSet myDataSet=new DataSet();
 			//把数据中中读出的数据通过数据操作接口放到myDataset变量中
-			myCommand.Fill (myDataSet);
+			myAdapter.Fill (myDataSet);
 
 			//数据绑定注册跟踪表
 			this.rp_RecordDispatch.DataSource=myDataSet;
@@ -131,12 +131,12 @@ namespace KhfwWeb.Modules
 
 			
 			//根据查询语法和数据库连接获得数据库中需取得数据的操作接口
-			OleDbDataAdapter myCommand=new OleDbDataAdapter(strSql,myConnection);
-			myCommand.SelectCommand.Parameters.Add("@ClientName", ClientNameTextBox.Text.Trim());
-			myCommand.SelectCommand.Parameters.Add("@RStatus", status);
+			OleDbDataAdapter myAdapter=new OleDbDataAdapter(strSql,myConnection);
+			myAdapter.SelectCommand.Parameters.Add("@ClientName", ClientNameTextBox.Text.Trim());
+			myAdapter.SelectCommand.Parameters.Add("@RStatus", status);
 			//声明变量为DataSet类型，用来存放从数据库中取出的数据
 			DataSet myDataSet=new DataSet();
-			myCommand.Fill (myDataSet);
+			myAdapter.Fill (myDataSet);
 
 			//数据绑定注册跟踪表
 			this.rp_RecordDispatch.DataSource=myDataSet;

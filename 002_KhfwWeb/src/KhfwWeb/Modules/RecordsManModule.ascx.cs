@@ -32,9 +32,9 @@ namespace KhfwWeb.Modules
 			OleDbConnection myConnection=new OleDbConnection(connectionStr);
 			string strSql="select RecordId ,RLevel,RStatus,ClientName,CreateDate,RDetails,RLevel from Records";
 
-			OleDbDataAdapter myCommand=new OleDbDataAdapter(strSql,myConnection);
+			OleDbDataAdapter myAdapter=new OleDbDataAdapter(strSql,myConnection);
 			DataSet myDataSet=new DataSet();
-			myCommand.Fill(myDataSet);
+			myAdapter.Fill(myDataSet);
 			dl_RecordsList.DataSource=myDataSet;
 			dl_RecordsList.DataBind();
 			for (int i=0; i<dl_RecordsList.Items.Count; i++)
@@ -88,13 +88,13 @@ namespace KhfwWeb.Modules
 				"CreateDate,FinishDate " +
 				" from  Records  where ClientName=@ClientName";
 
-			OleDbDataAdapter myCommand=new OleDbDataAdapter(strSql,myConnection);
+			OleDbDataAdapter myAdapter=new OleDbDataAdapter(strSql,myConnection);
 
-			myCommand.SelectCommand.Parameters.Add("@ClientName",SqlDbType.NVarChar);
-			myCommand.SelectCommand.Parameters["@ClientName"].Value =ClientNameTextBox.Text.Trim();
+			myAdapter.SelectCommand.Parameters.Add("@ClientName",SqlDbType.NVarChar);
+			myAdapter.SelectCommand.Parameters["@ClientName"].Value =ClientNameTextBox.Text.Trim();
 
 			DataSet myDataSet=new DataSet();
-			myCommand.Fill(myDataSet);
+			myAdapter.Fill(myDataSet);
 			dl_RecordsList.DataSource=myDataSet;
 			dl_RecordsList.DataBind();
 			for (int i=0; i<dl_RecordsList.Items.Count; i++)

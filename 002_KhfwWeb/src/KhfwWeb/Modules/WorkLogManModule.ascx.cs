@@ -65,29 +65,29 @@ namespace KhfwWeb.Modules
 			string strCon=ConfigurationSettings.AppSettings["ConnectionString"];
 			OleDbConnection oleDbCon=new OleDbConnection(strCon);
 			oleDbCon.Open();        
-			OleDbDataAdapter cmd=null;
+			OleDbDataAdapter da=null;
 			if(recordId=="0")
 			{
-				string sqlSmt="select r.RecordId,r.RDetails,r.RLevel,d.Opinion,d.Engineer,d.DealWithDate" +
+				string sqlStmt="select r.RecordId,r.RDetails,r.RLevel,d.Opinion,d.Engineer,d.DealWithDate" +
 					" from Records r,ReDispatch d " +
 					" where d.RecordId=r.RecordId and r.RStatus=@RStatus"; 
-				cmd = new OleDbDataAdapter(sqlSmt, oleDbCon);
-				cmd.SelectCommand.Parameters.Add("@RStatus",System.Data.SqlDbType.Int);
-                cmd.SelectCommand.Parameters["@RStatus"].Value = status;
+				da = new OleDbDataAdapter(sqlStmt, oleDbCon);
+				da.SelectCommand.Parameters.Add("@RStatus",System.Data.SqlDbType.Int);
+                da.SelectCommand.Parameters["@RStatus"].Value = status;
 			}
 			else
 			{
-				string sqlSmt="select r.RecordId,r.RDetails,r.RLevel,d.Opinion,d.Engineer,d.DealWithDate" +
+				string sqlStmt="select r.RecordId,r.RDetails,r.RLevel,d.Opinion,d.Engineer,d.DealWithDate" +
 					" from Records r,ReDispatch d" +
 					" where d.RecordId=r.RecordId and r.RStatus=@RStatus  and r.RecordId=@RecordId"; 
-				cmd = new OleDbDataAdapter(sqlSmt, oleDbCon);
-				cmd.SelectCommand.Parameters.Add("@RStatus",System.Data.SqlDbType.Int);
-				cmd.SelectCommand.Parameters["@RStatus"].Value = status;
-				cmd.SelectCommand.Parameters.Add("@RecordId",System.Data.SqlDbType.Int);
-				cmd.SelectCommand.Parameters["@RecordId"].Value = recordId;
+				da = new OleDbDataAdapter(sqlStmt, oleDbCon);
+				da.SelectCommand.Parameters.Add("@RStatus",System.Data.SqlDbType.Int);
+				da.SelectCommand.Parameters["@RStatus"].Value = status;
+				da.SelectCommand.Parameters.Add("@RecordId",System.Data.SqlDbType.Int);
+				da.SelectCommand.Parameters["@RecordId"].Value = recordId;
 			}
 			DataSet ds = new DataSet();
-			cmd.Fill(ds,"table");
+			da.Fill(ds,"table");
 			dl_DispatchList.DataSource=ds;
 			dl_DispatchList.DataBind();
 
@@ -108,13 +108,13 @@ namespace KhfwWeb.Modules
 
 				Repeater rpWorkLogList=(Repeater)(dl_DispatchList.Items[i].FindControl("rp_WorkLogList"));
 				string strConn=ConfigurationSettings.AppSettings["ConnectionString"];
-				string sqlSmtWorkLog="select LogId,StartDate,EndDate,Rmethod from WorkLogs where RecordId=@RecordId"; 
+				string sqlStmtWorkLog="select LogId,StartDate,EndDate,Rmethod from WorkLogs where RecordId=@RecordId"; 
 				System.Data.OleDb.OleDbConnection oleDbConWorkLog=new System.Data.OleDb.OleDbConnection(strConn);
-				OleDbDataAdapter cmdWorkLog = new OleDbDataAdapter(sqlSmtWorkLog, oleDbConWorkLog);
-				cmdWorkLog.SelectCommand.Parameters.Add("@RecordId",System.Data.SqlDbType.Int);
-				cmdWorkLog.SelectCommand.Parameters["@RecordId"].Value = int.Parse(dr["RecordId"].ToString()) ;
+				OleDbDataAdapter daWorkLog = new OleDbDataAdapter(sqlStmtWorkLog, oleDbConWorkLog);
+				daWorkLog.SelectCommand.Parameters.Add("@RecordId",System.Data.SqlDbType.Int);
+				daWorkLog.SelectCommand.Parameters["@RecordId"].Value = int.Parse(dr["RecordId"].ToString()) ;
 				DataSet dsWorkLog = new DataSet();
-				cmdWorkLog.Fill(dsWorkLog);
+				daWorkLog.Fill(dsWorkLog);
 				rpWorkLogList.DataSource=dsWorkLog;
 				rpWorkLogList.DataBind();
 				oleDbConWorkLog.Close(); 
